@@ -1,0 +1,14 @@
+/// <summary>
+/// The scenes' build indices.
+/// </summary>
+public enum EScenes {
+	SCENE_START = 0,
+	SCENE_MAINMENU = 1,
+	SCENE_SEASONSELECTION = 2,
+	SCENE_PLANESELECTION = 3,
+	SCENE_SETTINGS = 4,
+	SCENE_LICENSE = 5,
+	SCENE_LEVELSELECTION_SEASON1 = 6,
+	SCENE_LOADING = 7,
+	SCENE_WORLD1 = 8
+}
