@@ -59,7 +59,7 @@ public class JobTests : GameTest
 	{
 		MainMenuCameraController controller = Get<MainMenuCameraController> ("Cameras");
 		GameObject[] cameras = controller.cameras;
-		while (controller.currentCamera != 1) {
+		for (int frame = 0; frame < 100 && controller.currentCamera != 1; frame++) {
 			Engine.Frame ();
 		}
 		Assert.Equal (new Vector3 (0, 1, -10), cameras [0].transform.position);
