@@ -24,12 +24,12 @@ public class PlayerPersistentHelper : MonoBehaviour {
 			// BinaryFormatter.
 			System.Environment.SetEnvironmentVariable("MONO_REFLECTION_SERIALIZER", "yes");
 		}
-		// Only one helper lives across scenes, and later copies destroy themselves. A destroyed
-		// copy never sets pathToFile.
+		// Only one helper lives across scenes, and later copies destroy themselves. Every copy sets
+		// pathToFile, as a script's Start may find a copy before it is destroyed.
+		pathToFile = Application.persistentDataPath + "/" + FILENAME;
 		if (control == null)
 		{
 			DontDestroyOnLoad(gameObject);
-			pathToFile = Application.persistentDataPath + "/" + FILENAME;
 			control = this;
 		}
 		else if (control != this)
@@ -52,8 +52,11 @@ public class PlayerPersistentHelper : MonoBehaviour {
 		if (File.Exists(pathToFile))
 		{
 			FileStream file = File.Open (pathToFile, FileMode.Open);
-			playerPersistentData = (PlayerPersistentData) bf.Deserialize(file);
-			file.Close();
+			try {
+				playerPersistentData = (PlayerPersistentData) bf.Deserialize(file);
+			} finally {
+				file.Close();
+			}
 		}
 		else {
 			PlayerInfo playerInfo = new PlayerInfo();

@@ -246,6 +246,10 @@ public class JobTests : GameTest
 		Saved.flightTime = 99;
 		helper.SaveDatabase ();
 		Assert.Equal (99, Saved.flightTime);
+		PlayerPersistentHelper copy = new GameObject ("Copy").AddComponent<PlayerPersistentHelper> ();
+		Engine.Frame ();
+		copy.loadDataBase ();
+		Assert.Equal (99, copy.playerPersistentData.playerGameInfo.flightTime);
 		helper.ResetDatabase ();
 		Assert.Equal (0, Saved.flightTime);
 		Assert.True (File.Exists (file));
