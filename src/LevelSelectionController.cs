@@ -106,7 +106,7 @@ public class LevelSelectionController : MonoBehaviour {
 		// The popup reads these static fields, so the description, index, sprite name and callback
 		// all have to be assigned before it is instantiated.
 		SeasonSelectedPopUp.onCancelClicked = new SeasonSelectedPopUp.CancelClicked (seasonPopUpCancelClicked);
-		GameObject levelSelectionPopUp = Instantiate(Resources.Load("SeasonSelectedPopUp", typeof(GameObject))) as GameObject;
+		Instantiate(Resources.Load("SeasonSelectedPopUp", typeof(GameObject)));
 	}
 
 	public void seasonPopUpCancelClicked()

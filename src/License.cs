@@ -33,7 +33,7 @@ public class License : MonoBehaviour {
 			playerPersistentHelper.playerPersistentData.playerGameInfo.isTutorialModeDone = true;
 			// This delegate is static, so assigning it replaces any callback set earlier.
 			FetchUserInfoPopUp.onFetchUserInfoDone = new FetchUserInfoPopUp.FetchUserInfoDone(onFetchUserInfo);
-			GameObject fetchUserInfoPopUp = Instantiate(Resources.Load("FetchUserInfoPopUp", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("FetchUserInfoPopUp", typeof(GameObject)));
 		}
 		else {
 			SFXManager.sfxController.playMenuSceneEnterSound();

@@ -71,7 +71,7 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	public void LocalizationClicked() {
-		GameObject levelSelectionPopUp = Instantiate(Resources.Load("LanguageSelectionPopUp", typeof(GameObject))) as GameObject;
+		Instantiate(Resources.Load("LanguageSelectionPopUp", typeof(GameObject)));
 	}
 
 	/// <summary>
@@ -101,7 +101,7 @@ public class MainMenu : MonoBehaviour {
 		// The static flag stops the purchase popup from opening twice.
 		if (!InAppPurchasePopUPController.isInAppPurchasePopUPControllerOpen) {
 			SFXManager.sfxController.playSmallClickSound ();
-			GameObject inAppPurchasePopUp = Instantiate (Resources.Load ("InAppPurchasePopUp", typeof(GameObject))) as GameObject;
+			Instantiate (Resources.Load ("InAppPurchasePopUp", typeof(GameObject)));
 			InAppPurchasePopUPController.isInAppPurchasePopUPControllerOpen = true;
 			InAppPurchasePopUPController.onFuelPurchaseDone = new InAppPurchasePopUPController.FuelPurchaseDone (fuelTimeAfterInAppPurchase);
 		}
