@@ -48,13 +48,13 @@ public class LevelSelectionController : MonoBehaviour {
 		// Each entry starts as false, so a season stays locked unless its threshold is reached.
 		bool[] seasonsToUnlockArray = new bool[seasonsButton.Length];
 		PlayerGameInfo playerGameInfo = playerPersistentHelper.playerPersistentData.playerGameInfo;
-		float playerTotalFightTime = playerGameInfo.flightTime;
+		float playerTotalFlightTime = playerGameInfo.flightTime;
 		for (int i = 0; i<seasonsButton.Length;i++) {
 			// flightTimePerSeasonRequired needs at least as many entries as seasonsButton, or this
 			// index is out of range.
 			float flightTimeRequiredForSeason = flightTimePerSeasonRequired[i];
 
-			if(playerTotalFightTime >= flightTimeRequiredForSeason)
+			if(playerTotalFlightTime >= flightTimeRequiredForSeason)
 			{
 				seasonsToUnlockArray[i] = true;
 			}

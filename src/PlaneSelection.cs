@@ -109,7 +109,7 @@ public class PlaneSelection : MonoBehaviour
 		// The selection marker moves 80 units for each plane, starting at -160. For example, index
 		// 2 puts it at x = 0.
 		float x = -160 + (80 * PlaneDisplayController.planeDisplayedIndex); 
-		planeSelectedSprite.localPosition = new Vector3 (x, 40, (planeSelectedSprite.position).z);
+		planeSelectedSprite.localPosition = new Vector3 (x, 40, planeSelectedSprite.position.z);
 	}
 
 	public void disablePlaneNextSwitchAnimation()
@@ -118,7 +118,7 @@ public class PlaneSelection : MonoBehaviour
 		camControllerUI.isPlaneSwitchAnimation (false);
 		float x = -160 + (80 * PlaneDisplayController.planeDisplayedIndex); 
 		updateHud (PlaneDisplayController.planeDisplayedIndex);
-		planeSelectedSprite.localPosition = new Vector3 (x, 40, (planeSelectedSprite.position).z);
+		planeSelectedSprite.localPosition = new Vector3 (x, 40, planeSelectedSprite.position.z);
 	}
 
 	public void updateHud(int planeIndex)
